@@ -218,6 +218,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 				this.gridIOSignals.Items[1, rows].Tag = false;
 				this.gridIOSignals.Items[2, rows].Text = signal.SignalTypeString;
 			}
+			this.TpuInvalidate();
 		}
 
 		public void Scroll(NavigationDirection direction, int count)

@@ -1,0 +1,8 @@
+namespace DRAVEVIO.Robotics.Paint.TPU
+{
+	public enum NavigationDirection
+	{
+		Up,
+		Down
+	}
+}
