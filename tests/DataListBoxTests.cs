@@ -21,6 +21,9 @@ namespace DRAVEVIO.Robotics.Paint.Tests
 			Assert.Same(task.Variables[2], box.Items[1].Tag);
 			box.SetDataSource(task, "");
 			Assert.Empty(box.Items);
+			task.Variables.Add(null);
+			Assert.Contains("NullReferenceException", IOViewTests.Logged(() => box.SetDataSource(task, "num"), 5));
+			Assert.Empty(box.Items);
 		}
 	}
 }

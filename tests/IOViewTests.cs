@@ -28,6 +28,32 @@ namespace DRAVEVIO.Robotics.Paint.Tests
 			return done();
 		}
 
+		/// <summary>What the program logs to standard error while the action runs and after it, until something is logged or the seconds pass.</summary>
+		internal static string Logged(Action action, double seconds)
+		{
+			StringWriter log = new StringWriter();
+			TextWriter synchronized = TextWriter.Synchronized(log);
+			Func<string> text = () =>
+			{
+				lock (synchronized)
+				{
+					return log.ToString();
+				}
+			};
+			TextWriter error = Console.Error;
+			Console.SetError(synchronized);
+			try
+			{
+				action();
+				Pump(() => text().Length > 0, seconds);
+				return text();
+			}
+			finally
+			{
+				Console.SetError(error);
+			}
+		}
+
 		private static Controller.IRC5.Controller NewController()
 		{
 			Controller.IRC5.Controller controller = new Controller.IRC5.Controller();

@@ -106,6 +106,7 @@ namespace DRAVEVIO.Robotics.Paint.Tests
 			Assert.False(position.Cartesian);
 			unit.JoggingMode = JoggingMode.Orientation;
 			Assert.False(position.Cartesian);
+			Assert.Empty(IOViewTests.Logged(position.Dispose, 1.5));
 		}
 
 		[Fact]

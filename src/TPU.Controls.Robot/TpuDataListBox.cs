@@ -29,12 +29,19 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 			TpuDataListBox tpuDataListBox = (TpuDataListBox)instance;
 			if (tpuDataListBox.m_Command == TpuDataListBox.Commands.Initialize)
 			{
-				List<Variable> variables = new List<Variable>();
-				foreach (Variable variable in tpuDataListBox.m_Task.GetVariables(tpuDataListBox.m_Type))
+				try
 				{
-					variables.Add(variable);
+					List<Variable> variables = new List<Variable>();
+					foreach (Variable variable in tpuDataListBox.m_Task.GetVariables(tpuDataListBox.m_Type))
+					{
+						variables.Add(variable);
+					}
+					tpuDataListBox.SetDataSource(variables);
 				}
-				tpuDataListBox.SetDataSource(variables);
+				catch (Exception exception)
+				{
+					Log.Exception(exception);
+				}
 			}
 		}
 

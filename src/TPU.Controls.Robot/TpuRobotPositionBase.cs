@@ -106,7 +106,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 
 		protected void UpdatePosition()
 		{
-			while (true)
+			while (!this.IsDisposed)
 			{
 				try
 				{
