@@ -7,7 +7,6 @@ using DRAVEVIO.Robotics.Paint.TPU.Skin;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -15,8 +14,6 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 {
 	public class TpuIOView : TpuControlBase
 	{
-		private Handler<TpuIOView, bool> m_Busy;
-
 		private Resources.Resources m_Resources;
 
 		private TpuGrid gridIOSignals;
@@ -39,19 +36,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 			}
 		}
 
-		public event Handler<TpuIOView, bool> Busy
-		{
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			add
-			{
-				this.m_Busy = (Handler<TpuIOView, bool>)Delegate.Combine(this.m_Busy, value);
-			}
-			[MethodImpl(MethodImplOptions.Synchronized)]
-			remove
-			{
-				this.m_Busy = (Handler<TpuIOView, bool>)Delegate.Remove(this.m_Busy, value);
-			}
-		}
+		public event Handler<TpuIOView, bool> Busy;
 
 		public TpuIOView()
 		{
@@ -149,9 +134,9 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 
 		private void Fire_Busy(bool busy)
 		{
-			if (this.m_Busy != null)
+			if (this.Busy != null)
 			{
-				this.m_Busy(this, busy);
+				this.Busy(this, busy);
 			}
 		}
 
