@@ -171,19 +171,19 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 			{
 				this.Fire_Busy(true);
 				List<IOSignal> items = new List<IOSignal>();
-				IList<IOSignal> iOSignals;
+				IList<IOSignal> signals;
 				lock (this.m_lstSignalsAll)
 				{
 					items.AddRange(this.m_lstSignalsAll);
 				}
 				Controller.IRC5.Controller controller = this.Controller;
-				iOSignals = IOSystem.FilterSignals(items, this.m_Filter);
+				signals = IOSystem.FilterSignals(items, this.m_Filter);
 				if (this.m_MostCommon && controller != null)
 				{
-					iOSignals = IOSystem.FilterSignalsCommon(controller, iOSignals);
+					signals = IOSystem.FilterSignalsCommon(controller, signals);
 				}
 				this.Fire_Busy(false);
-				base.BeginInvoke(new Handler<IList<IOSignal>>(this.FillGrid), new object[] { iOSignals });
+				base.BeginInvoke(new Handler<IList<IOSignal>>(this.FillGrid), signals);
 			}
 			catch (Exception exception)
 			{
@@ -196,12 +196,12 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 			this.gridIOSignals.Items.TruncRows(this.gridIOSignals.RowsHeader);
 			foreach (IOSignal signal in signals)
 			{
-				int rows = this.gridIOSignals.Items.AddRow() - 1;
-				this.gridIOSignals.Items[0, rows].Text = signal.Name;
-				this.gridIOSignals.Items[0, rows].Tag = signal;
-				this.gridIOSignals.Items[1, rows].Text = "?";
-				this.gridIOSignals.Items[1, rows].Tag = false;
-				this.gridIOSignals.Items[2, rows].Text = signal.SignalTypeString;
+				int row = this.gridIOSignals.Items.AddRow() - 1;
+				this.gridIOSignals.Items[0, row].Text = signal.Name;
+				this.gridIOSignals.Items[0, row].Tag = signal;
+				this.gridIOSignals.Items[1, row].Text = "?";
+				this.gridIOSignals.Items[1, row].Tag = false;
+				this.gridIOSignals.Items[2, row].Text = signal.SignalTypeString;
 			}
 			this.TpuInvalidate();
 		}

@@ -46,18 +46,18 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 					graphics.DrawString(Convert.Convert.ToString(this._tmpPosition.Translation.Z, Convert.Unit.Millimeter), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					rcClient.Y = rcClient.Y + rcClient.Height;
-					double num = 0;
-					double num1 = 0;
-					double num2 = 0;
-					this._tmpPosition.Rotation.ToEulerAgles(out num, out num1, out num2);
+					double x = 0;
+					double y = 0;
+					double z = 0;
+					this._tmpPosition.Rotation.ToEulerAgles(out x, out y, out z);
 					graphics.DrawString("αX:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((num * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((x * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					graphics.DrawString("αY:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((num1 * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((y * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					graphics.DrawString("αZ:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((num2 * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((z * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					return;
 				}

@@ -116,13 +116,13 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 						{
 							if (!this._cartesian)
 							{
-								RobTypeJoint[] robTypeJointArray;
-								uint jointValues = this._mechanicalUnit.GetJointValues(out robTypeJointArray);
-								if (jointValues == 299010)
+								RobTypeJoint[] joints;
+								uint status = this._mechanicalUnit.GetJointValues(out joints);
+								if (status == 299010)
 								{
 									this._showPosNoRevCounters = this._showPosNoRevCounters + 1;
 								}
-								this._robTypeJoints = robTypeJointArray;
+								this._robTypeJoints = joints;
 							}
 							else
 							{
@@ -137,9 +137,9 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 						base.Invoke(new Handler(this.Redraw));
 					}
 				}
-				catch (Exception exception1)
+				catch (Exception exception)
 				{
-					Log.Exception(exception1);
+					Log.Exception(exception);
 				}
 				Thread.Sleep(500);
 			}

@@ -68,18 +68,18 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 					graphics.DrawString(Convert.Convert.ToString(this._tmpPosition.Translation.Z, Convert.Unit.Millimeter), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
 					rectangle.Y = rectangle.Y + rectangle.Height;
 					rectangle.Y = rectangle.Y + (this._characterHeight >> 1);
-					double num = 0;
-					double num1 = 0;
-					double num2 = 0;
-					this._tmpPosition.Rotation.ToEulerAgles(out num, out num1, out num2);
+					double x = 0;
+					double y = 0;
+					double z = 0;
+					this._tmpPosition.Rotation.ToEulerAgles(out x, out y, out z);
 					graphics.DrawString("αX:", this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle);
-					graphics.DrawString((num * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
+					graphics.DrawString((x * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
 					rectangle.Y = rectangle.Y + rectangle.Height;
 					graphics.DrawString("αY:", this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle);
-					graphics.DrawString((num1 * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
+					graphics.DrawString((y * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
 					rectangle.Y = rectangle.Y + rectangle.Height;
 					graphics.DrawString("αZ:", this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle);
-					graphics.DrawString((num2 * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
+					graphics.DrawString((z * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rectangle, this._stringFormat);
 					rectangle.Y = rectangle.Y + rectangle.Height;
 					return;
 				}
