@@ -51,24 +51,24 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 					double z = 0;
 					this._tmpPosition.Rotation.ToEulerAgles(out x, out y, out z);
 					graphics.DrawString("αX:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((x * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((x * 180 / System.Math.PI).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					graphics.DrawString("αY:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((y * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((y * 180 / System.Math.PI).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					graphics.DrawString("αZ:", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
-					graphics.DrawString((z * 180 / 3.1415926535897931).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
+					graphics.DrawString((z * 180 / System.Math.PI).ToString("0.0 °"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient, stringFormat);
 					rcClient.Y = rcClient.Y + rcClient.Height;
 					return;
 				}
 			}
 			else if (this._robTypeJoints != null)
 			{
-				for (int i = 0; i < (int)this._robTypeJoints.Length; i++)
+				for (int i = 0; i < this._robTypeJoints.Length; i++)
 				{
 					if (this._mechanicalUnit != null && i < this._noOfAxes)
 					{
-						graphics.DrawString(string.Concat((i + 1).ToString(), ":"), this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
+						graphics.DrawString((i + 1) + ":", this.Font, GdiProxy.BlackBrush, (RectangleF)rcClient);
 						if (this._robTypeJoints[i].JointState == JointState.Angular)
 						{
 							if (this._showPosNoRevCounters % 3 != 0)

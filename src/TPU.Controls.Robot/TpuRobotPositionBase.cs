@@ -42,7 +42,7 @@ namespace DRAVEVIO.Robotics.Paint.TPU.Controls.Robot
 			base.m_bTpuCanFocus = false;
 			this.DoubleBuffered = true;
 			base.Transparent = true;
-			this._showPosNoRevCounters = 0x00000001;
+			this._showPosNoRevCounters = 1;
 			Graphics graphic = base.CreateGraphics();
 			this._characterHeight = Drawing.Drawing.MeasureStringEx(graphic, "|", this.Font, base.ClientRectangle).Height;
 			graphic.Dispose();
